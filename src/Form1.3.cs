@@ -1,6 +1,5 @@
 using EasyModbus;
 using Sunny.UI;
-using Sunny.UI.Win32;
 using System;
 using System.Diagnostics;
 using System.Drawing;
