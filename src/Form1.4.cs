@@ -573,7 +573,7 @@ namespace WELNOVIA
         private void button3_Click(object sender, EventArgs e)
         {
             tb_CH2Code.Text = "";
-            ch1_oldcode = "";
+            ch2_oldcode = "";
             lb_CH2MES_INstatus.Text = "##";
         }
 
