@@ -131,19 +131,24 @@ namespace Bench
                     else if (stage == 3 || stage == 4) WriteFloat(r, 57, p);
                     if (stage == 4) WriteFloat(r, 38, leak[ch - 1]);
                     if (t < d) continue;
-                    if (stage < 5)
+                    if (stage == 4)
                     {
-                        EnterStage(ch, stage + 1);
-                        msg = $"tester {ch} stage {stage + 1} ({StageNames[stage + 1]})";
-                    }
-                    else
-                    {
+                        // The verdict is known once the test stage ends and stands through exhaust.
                         float l = ReadFloat(r, 38), pr = ReadFloat(r, 57);
                         bool ok = Within(l, r, 21) && Within(pr, r, 13);
                         r[41] = (ushort)(ok ? 1 : 2);
+                        msg = $"tester {ch} result {(ok ? "OK" : "NG")} (leak {l}, pressure {pr}), ";
+                    }
+                    if (stage < 5)
+                    {
+                        EnterStage(ch, stage + 1);
+                        msg += $"tester {ch} stage {stage + 1} ({StageNames[stage + 1]})";
+                    }
+                    else
+                    {
                         r[34] = 0;
                         b.Coils[2] = false;
-                        msg = $"tester {ch} result {(ok ? "OK" : "NG")} (leak {l}, pressure {pr})";
+                        msg = $"tester {ch} test finished";
                     }
                 }
                 if (msg != null) Console.WriteLine(msg);
