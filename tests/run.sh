@@ -3,7 +3,7 @@
 set -euo pipefail
 root="$(cd "$(dirname "$0")/.." && pwd)"
 need=""
-command -v mono >/dev/null && command -v csc >/dev/null || need="$need mono-devel"
+command -v mono >/dev/null && [ -f /usr/lib/mono/4.5/System.Windows.Forms.dll ] || need="$need mono-devel"
 command -v xvfb-run >/dev/null || need="$need xvfb xauth"
 command -v socat >/dev/null || need="$need socat"
 command -v gcc >/dev/null || need="$need gcc"
