@@ -33,6 +33,9 @@ namespace WELNOVIA.Tests
 
             Assert.Equal(new[] { "OKCODE000001", "300.00KPa", "1.50Pa", "OK" }, Row(0).Skip(1));
             Assert.Equal("OK", app.Text("lb_CH1_Result"));
+            Assert.Equal("0.5 s", app.Text("lb_CH1ProcessTime4"));
+            Assert.Equal("250", app.Text("lb_CH1TestPressureDown"));
+            Assert.EndsWith(" s", app.Text("lb_CH1testTime"));
             Assert.Equal(ok + 1, int.Parse(app.Text("lb_OKnumber")));
             Assert.Contains("PLC coil 1004 = True", app.Plc.Writes().Skip(writes));
             Assert.True(File.Exists(Save(DateTime.Today.ToString("yyyy-MM-dd") + "_1.txt")));
