@@ -48,6 +48,7 @@ namespace WELNOVIA.Tests
         {
             app.Idle(mes: true);
             app.RunCH1("MESCODE00001");
+            Assert.Equal("PASS", app.Text("lb_CH1MES_INstatus"));
             Assert.True(App.Until(() => app.Text("lb_CH1MES_OUTstatus") == "PASS"));
             Assert.Equal("OK", app.Mes.Result("MESCODE00001"));
 
