@@ -17,8 +17,6 @@ namespace Bench
         readonly HashSet<string> checkedIn = new HashSet<string>();
         readonly Dictionary<string, string> results = new Dictionary<string, string>();
 
-        /// <summary>Raised with (operation, request body, answer body).</summary>
-        public event Action<string, string, string> Handled;
         public string Prefix { get; private set; }
 
         public void Start(string prefix = "http://127.0.0.1:8085/mes/")
@@ -42,7 +40,6 @@ namespace Bench
 
         public void Stop() { try { listener?.Close(); } catch { } }
 
-        public bool IsCheckedIn(string code) { lock (checkedIn) return checkedIn.Contains(code); }
         /// <summary>Last check-out result ("OK"/"NG") of the code, or null.</summary>
         public string Result(string code) { lock (checkedIn) return results.TryGetValue(code, out var r) ? r : null; }
 
@@ -62,7 +59,6 @@ namespace Bench
                 answer = req == null ? Answer(false, "请求不是 JSON 对象") : Handle(op, req);
             }
             Console.WriteLine($"MES {op} {body} -> {answer}");
-            Handled?.Invoke(op, body, answer);
             var bytes = Encoding.UTF8.GetBytes(answer);
             ctx.Response.StatusCode = status;
             ctx.Response.ContentType = "application/json; charset=utf-8";

@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Threading;
 
 namespace Bench
 {
@@ -16,8 +15,6 @@ namespace Bench
         FileStream serial;
         volatile int generation; // changes on Start/Stop; the serial loop of an older start ends
 
-        /// <summary>Raised with the printed line ("PLC coil 1004 = True", "PLC register 10 = 10").</summary>
-        public event Action<string> Written;
         public int Port => tcp.Port;
 
         public PlcServer()
@@ -28,9 +25,8 @@ namespace Bench
 
         void Log(string line)
         {
-            lock (writes) { writes.Add(line); Monitor.PulseAll(writes); }
+            lock (writes) writes.Add(line);
             Console.WriteLine(line);
-            Written?.Invoke(line);
         }
 
         public void Start(int port = 1502, string serialPath = null)
@@ -58,22 +54,7 @@ namespace Bench
         }
 
         public bool Coil(int addr) { lock (bank.Sync) return bank.Coils[addr]; }
-        public int Register(int addr) { lock (bank.Sync) return bank.Regs[addr]; }
         public string[] Writes() { lock (writes) return writes.ToArray(); }
-
-        /// <summary>Waits until a write printed as line has happened (also before the call).</summary>
-        public bool WaitForWrite(string line, int timeoutMs)
-        {
-            var end = DateTime.UtcNow.AddMilliseconds(timeoutMs);
-            lock (writes)
-                while (!writes.Contains(line))
-                {
-                    var left = end - DateTime.UtcNow;
-                    if (left <= TimeSpan.Zero) return false;
-                    Monitor.Wait(writes, left);
-                }
-            return true;
-        }
 
         // Modbus TCP: MBAP header (transaction, protocol 0, length, unit) + PDU.
         void ServeTcp(Stream s)

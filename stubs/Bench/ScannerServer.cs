@@ -1,7 +1,6 @@
 // Stand-in for the two network barcode scanners (TCP servers on Saoma_Port1/2): a code is sent to
 // the connected client(s) with CR LF; text the client sends (the "start" trigger) is printed.
 using System;
-using System.Collections.Generic;
 using System.Text;
 
 namespace Bench
@@ -9,10 +8,6 @@ namespace Bench
     public class ScannerServer
     {
         readonly TcpPort[] ports = { new TcpPort(), new TcpPort() };
-        readonly List<string>[] received = { new List<string>(), new List<string>() };
-
-        /// <summary>Raised with (scanner 1 or 2, text received).</summary>
-        public event Action<int, string> Received;
 
         public void Start(int port1 = 51111, int port2 = 52222)
         {
@@ -27,9 +22,7 @@ namespace Bench
                     while ((k = s.Read(b, 0, b.Length)) > 0)
                     {
                         string text = Encoding.UTF8.GetString(b, 0, k).TrimEnd('\r', '\n');
-                        lock (received[n - 1]) received[n - 1].Add(text);
                         Console.WriteLine($"scanner {n} received: {text}");
-                        Received?.Invoke(n, text);
                     }
                 });
             }
@@ -38,8 +31,6 @@ namespace Bench
         public void Stop() { foreach (var p in ports) p.Stop(); }
 
         public int Port(int n) => ports[n - 1].Port;
-        public int ClientCount(int n) => ports[n - 1].Clients.Length;
-        public string[] ReceivedTexts(int n) { lock (received[n - 1]) return received[n - 1].ToArray(); }
 
         /// <summary>Sends code + CR LF to every client of scanner n; returns how many got it.</summary>
         public int Send(int n, string code)
