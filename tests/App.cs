@@ -158,6 +158,15 @@ namespace WELNOVIA.Tests
             return Answer(answer);
         }
 
+        /// <summary> Opens the login window from the menu with the password typed in </summary>
+        public Form_LogOn LogOn(string password)
+        {
+            Menu("登录");
+            Form_LogOn logon = Window<Form_LogOn>();
+            Type(logon, "tb_Password", password);
+            return logon;
+        }
+
         public void Check(Form window, string box, bool value) => Ui(() => ((CheckBox)Get(box, window)).Checked = value);
 
         public void Type(Form window, string box, string text) => Ui(() => ((Control)Get(box, window)).Text = text);

@@ -12,27 +12,19 @@ namespace WELNOVIA.Tests
 
         public UserTests(App app) => this.app = app;
 
-        private Form_LogOn LogOn(string password)
-        {
-            app.Menu("登录");
-            Form_LogOn logon = app.Window<Form_LogOn>();
-            app.Type(logon, "tb_Password", password);
-            return logon;
-        }
-
         [Fact]
         public void Passwords_give_their_roles_and_a_wrong_one_is_refused()
         {
             app.Role("操作员");
-            app.Ui(() => App.Call(LogOn(DateTime.Now.ToString("ddHHmm")), "Log_Click", null, EventArgs.Empty));
+            app.Ui(() => App.Call(app.LogOn(DateTime.Now.ToString("ddHHmm")), "Log_Click", null, EventArgs.Empty));
             Assert.Equal("工程师", app.Form.User);
-            app.Ui(() => App.Call(LogOn(DateTime.Now.ToString("yyMMHH")), "Log_Click", null, EventArgs.Empty));
+            app.Ui(() => App.Call(app.LogOn(DateTime.Now.ToString("yyMMHH")), "Log_Click", null, EventArgs.Empty));
             Assert.Equal("管理员", app.Form.User);
-            app.Ui(() => App.Call(LogOn("pw1"), "Log_Click", null, EventArgs.Empty));
+            app.Ui(() => App.Call(app.LogOn("pw1"), "Log_Click", null, EventArgs.Empty));
             Assert.Equal("超级管理员", app.Text("lb_User"));
 
             app.Role("操作员");
-            Assert.Equal("密码错误!", app.Press(LogOn("wrong"), "Log_Click"));
+            Assert.Equal("密码错误!", app.Press(app.LogOn("wrong"), "Log_Click"));
             Assert.Equal("操作员", app.Form.User);
             app.CloseWindows();
         }
@@ -41,7 +33,7 @@ namespace WELNOVIA.Tests
         public void Adding_a_password_needs_vendor_or_super_admin_and_refuses_empty_and_duplicates()
         {
             app.Role("管理员");
-            Assert.Equal("非法用户!", app.Press(LogOn("added1"), "bt_PasswordAdd_Click"));
+            Assert.Equal("非法用户!", app.Press(app.LogOn("added1"), "bt_PasswordAdd_Click"));
             app.Role("超级管理员");
             Form_LogOn logon = app.Window<Form_LogOn>();
             app.Type(logon, "tb_Password", " ");

@@ -121,10 +121,7 @@ namespace WELNOVIA.Tests
             app.CloseWindows();
 
             app.Role("操作员");
-            app.Menu("登录");
-            Form_LogOn logon = app.Window<Form_LogOn>();
-            app.Type(logon, "tb_Password", "pw2");
-            Assert.Equal("密码错误!", app.Press(logon, "Log_Click"));
+            Assert.Equal("密码错误!", app.Press(app.LogOn("pw2"), "Log_Click"));
             app.CloseWindows();
         }
 
