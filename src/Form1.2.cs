@@ -254,6 +254,7 @@ namespace WELNOVIA
                         SetProgressBar(pb_CH2progressBar, pb_CH2progressBar.Maximum);//进度条显示满分
 
                         CH2TestRecord.Code = tb_CH2Code.Text;
+                        CH2TestRecord.AddRecord();//缓存记录添加
 
 
 
@@ -273,8 +274,6 @@ namespace WELNOVIA
                             // back to state 0 for another test. The third OK pass finishes the
                             // part. The record list then holds three entries.
                             CH2testCount++;
-
-                            CH2TestRecord.AddRecord();//缓存记录添加
 
                             if (CH2testCount >= m_ContinueTestCount)
                             {
@@ -572,6 +571,7 @@ namespace WELNOVIA
                         SetProgressBar(pb_CH3progressBar, pb_CH3progressBar.Maximum);
                         //record表格
                         CH3TestRecord.Code = tb_CH3Code.Text;
+                        CH3TestRecord.AddRecord();//缓存记录添加
 
                         //是否执行下面表格的显示操作
                         bool isDataGridViewInvoke = true;
@@ -586,8 +586,6 @@ namespace WELNOVIA
                         {
 
                             CH3testCount++;
-
-                            CH3TestRecord.AddRecord();//缓存记录添加
 
                             if (CH3testCount >= m_ContinueTestCount)
                             {
@@ -1022,7 +1020,7 @@ namespace WELNOVIA
                 }
                 if (filesave.CSV)
                 {
-                    AddCSV(CH, result);
+                    AddCSV(CH, result, code);
                 }
 
             }

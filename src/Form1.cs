@@ -647,6 +647,9 @@ namespace WELNOVIA
                         SetProgressBar(pb_CH1progressBar, pb_CH1progressBar.Maximum);
                         //当前条码检测完成
                         CH1TestRecord.Code = tb_CH1Code.Text;
+                        // Every finished pass is recorded before the verdict is checked, so the
+                        // saved file holds each pass of the part, the NG pass that ends it too.
+                        CH1TestRecord.AddRecord();
                         //1.判断是否继续检测
                         bool breaktest = false;
                         // An NG always ends the run, even in continuous test. Only OK results are
@@ -658,9 +661,6 @@ namespace WELNOVIA
                         else if (m_ContinueTest)
                         {
                             CH1testCount++;
-                            // A record is added only in continuous test. In single-test mode the
-                            // saved file gets whatever CH1TestRecord already holds.
-                            CH1TestRecord.AddRecord();
                             if (CH1testCount >= m_ContinueTestCount)
                             {
                                 breaktest = true;

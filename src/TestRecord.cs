@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace WELNOVIA
 {
     /// <summary>
-    /// 一个通道的检测记录：连续测试时每次检测完成记录一行，零件结束时写入TXT。
+    /// 一个通道的检测记录：每次检测完成记录一行，零件结束时写入TXT。
     /// </summary>
     public class TestRecord
     {
