@@ -674,7 +674,7 @@ namespace WELNOVIA
         }
 
         //添加CSV表格
-        private void AddCSV(int CH,bool IsSpot)
+        private void AddCSV(int CH,bool IsSpot,string code)
 	    {
 		    try
             {
@@ -706,7 +706,7 @@ namespace WELNOVIA
 				    else 
                     {
 					    path += "在线OK\\";
-					    date = "3_" + date;
+					    date = CH.ToString() + "_" + date;
 				    }
 			    }
 			    else
@@ -724,7 +724,7 @@ namespace WELNOVIA
                     else
                     {
                         path += "在线NG\\";
-                        date = "3_" + date;
+                        date = CH.ToString() + "_" + date;
                     }
                 }
 
@@ -751,13 +751,42 @@ namespace WELNOVIA
 
                 if (CH == 1)
                 {
-                    sr.Write(lb_CH1_Result.Text + "\n");
+                    string LeakData = LL28CH1client.readFloatF2(38);
+                    string leak = StringEx.ToDouble(LeakData, 0) > 2000 ? LeakNG_ARP(LeakData) : lb_CH1_SmallLeak.Text + lb_CH1_SmallLeakUnit.Text;
+                    sr.Write(nowtime + "," + code + "," +
+                             (LL28CH1client.ArrRegister[6] / 10.0).ToString() + "s," + (LL28CH1client.ArrRegister[7] / 10.0).ToString() + "s," +
+                             (LL28CH1client.ArrRegister[8] / 10.0).ToString() + "s," + (LL28CH1client.ArrRegister[9] / 10.0).ToString() + "s," +
+                             lb_CH1_TestPressure.Text + lb_CH1_PressureUnit.Text + "," + leak + "," + lb_CH1_Result.Text + "\n");
                 }
 
                 if (CH == 2)
                 {
-                    sr.Write(lb_CH2_Result.Text + ",");
-                    sr.Write(lb_CH2_Result.Text + "\n");
+                    string LeakData = LL28CH2client.readFloatF2(38);
+                    string leak = StringEx.ToDouble(LeakData, 0) > 2000 ? LeakNG_ARP(LeakData) : lb_CH2_SmallLeak.Text + lb_CH2_SmallLeakUnit.Text;
+                    sr.Write(nowtime + "," + code + "," +
+                             (LL28CH2client.ArrRegister[6] / 10.0).ToString() + "s," + (LL28CH2client.ArrRegister[7] / 10.0).ToString() + "s," +
+                             (LL28CH2client.ArrRegister[8] / 10.0).ToString() + "s," + (LL28CH2client.ArrRegister[9] / 10.0).ToString() + "s," +
+                             lb_CH2_TestPressure.Text + lb_CH2_PressureUnit.Text + "," + leak + "," + lb_CH2_Result.Text + "\n");
+                }
+
+                if (CH == 3)
+                {
+                    string LeakData = LL28CH3client.readFloatF2(38);
+                    string leak = StringEx.ToDouble(LeakData, 0) > 2000 ? LeakNG_ARP(LeakData) : lb_CH3_SmallLeak.Text + lb_CH3_SmallLeakUnit.Text;
+                    sr.Write(nowtime + "," + code + "," +
+                             (LL28CH3client.ArrRegister[6] / 10.0).ToString() + "s," + (LL28CH3client.ArrRegister[7] / 10.0).ToString() + "s," +
+                             (LL28CH3client.ArrRegister[8] / 10.0).ToString() + "s," + (LL28CH3client.ArrRegister[9] / 10.0).ToString() + "s," +
+                             lb_CH3_TestPressure.Text + lb_CH3_PressureUnit.Text + "," + leak + "," + lb_CH3_Result.Text + "\n");
+                }
+
+                if (CH == 4)
+                {
+                    string LeakData = LL28CH4client.readFloatF2(38);
+                    string leak = StringEx.ToDouble(LeakData, 0) > 2000 ? LeakNG_ARP(LeakData) : lb_CH4_SmallLeak.Text + lb_CH4_SmallLeakUnit.Text;
+                    sr.Write(nowtime + "," + code + "," +
+                             (LL28CH4client.ArrRegister[6] / 10.0).ToString() + "s," + (LL28CH4client.ArrRegister[7] / 10.0).ToString() + "s," +
+                             (LL28CH4client.ArrRegister[8] / 10.0).ToString() + "s," + (LL28CH4client.ArrRegister[9] / 10.0).ToString() + "s," +
+                             lb_CH4_TestPressure.Text + lb_CH4_PressureUnit.Text + "," + leak + "," + lb_CH4_Result.Text + "\n");
                 }
 
                 sr.Flush();
@@ -957,7 +986,6 @@ namespace WELNOVIA
                 LL28CH4client = null;
 
                 e.Cancel = false;
-                Application.Exit();
 			}
 			else
 			{
