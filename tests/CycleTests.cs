@@ -38,8 +38,13 @@ namespace WELNOVIA.Tests
             Assert.EndsWith(" s", app.Text("lb_CH1testTime"));
             Assert.Equal(ok + 1, int.Parse(app.Text("lb_OKnumber")));
             Assert.Contains("PLC coil 1004 = True", app.Plc.Writes().Skip(writes));
-            Assert.True(File.Exists(Save(DateTime.Today.ToString("yyyy-MM-dd") + "_1.txt")));
-            Assert.Equal("OK", File.ReadLines(Save($"在线OK/1_{today}.csv")).Last());
+            string record = File.ReadLines(Save(DateTime.Today.ToString("yyyy-MM-dd") + "_1.txt")).Last();
+            Assert.Contains("条形码 OKCODE000001 ", record);
+            Assert.EndsWith("结果OK", record);
+            string[] csv = File.ReadLines(Save($"在线OK/1_{today}.csv")).Last().Split(',');
+            Assert.Equal(9, csv.Length);
+            Assert.Equal("OKCODE000001", csv[1]);
+            Assert.Equal("OK", csv[8]);
             string[] excel = File.ReadAllLines(Save($"CH1/1_{today}.xls"));
             Assert.StartsWith("\uFEFF时间\t条形码", excel[0]);
             Assert.Contains("\tOKCODE000001\t0.5s\t0.5s\t0.5s\t0.5s\t350.00KPa\t250.00KPa\t", excel.Last());
@@ -61,7 +66,7 @@ namespace WELNOVIA.Tests
             Assert.Equal(new[] { "NGCODE000001", "300.00KPa", "超出平衡压差上限", "NG" }, Row(0).Skip(1));
             Assert.Equal("2000", app.Text("lb_CH1_SmallLeak"));
             Assert.Equal(ng + 1, int.Parse(app.Text("lb_NGnumber")));
-            Assert.Equal("NG", File.ReadLines(Save($"在线NG/1_{DateTime.Today:yyyyMMdd}.csv")).Last());
+            Assert.EndsWith(",NG", File.ReadLines(Save($"在线NG/1_{DateTime.Today:yyyyMMdd}.csv")).Last());
         }
 
         [Fact]
@@ -75,13 +80,13 @@ namespace WELNOVIA.Tests
             {
                 app.RunCH1("CONTINUE0001");
                 Assert.True(App.Until(() => app.Ui(() => ((DataGridView)app.Get("DataGridView1")).Rows.Count) == rows + 2, 20000));
+                Assert.True(App.Until(() => int.Parse(app.Text("lb_OKnumber")) == ok + 1));
             }
             finally
             {
                 app.Ui(() => app.Form.m_ContinueTest = false);
             }
             Assert.Equal(2, File.ReadLines(txt).Count(l => l.Contains("条形码 CONTINUE0001 ") && l.EndsWith("结果OK")));
-            Assert.Equal(ok + 1, int.Parse(app.Text("lb_OKnumber")));
         }
 
         [Fact]
