@@ -16,11 +16,25 @@ gcc -shared -fPIC -o stubs/serialshim.so stubs/serialshim.c -ldl
 out="$root/tests/bin/Debug/net48"
 # The runner runs from the test folder, in the tests' own app domain, so the program finds its files there.
 cp -n ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/* "$out/"
+run() {
+    rm -f "$out/result.xml"
+    LD_PRELOAD="$root/stubs/serialshim.so" MONO_IOMAP=all xvfb-run -a -s "-screen 0 1400x900x24" \
+        mono "$out/xunit.console.exe" "$out/WELNOVIA.Tests.dll" -xml "$out/result.xml" -parallel none -noappdomain
+}
 set +e
-LD_PRELOAD="$root/stubs/serialshim.so" MONO_IOMAP=all xvfb-run -a -s "-screen 0 1400x900x24" \
-    mono "$out/xunit.console.exe" "$out/WELNOVIA.Tests.dll" -xml "$out/result.xml" -parallel none -noappdomain
+run
 rc=$?
+if [ $rc -gt 128 ]; then
+    # A crash of the Mono runtime itself (ended by a signal), not a failing test: run once more.
+    echo "mono ended by signal $((rc - 128)); running the tests once more"
+    run
+    rc=$?
+fi
 set -e
+if [ ! -f "$out/result.xml" ]; then
+    echo "the test run crashed (exit code $rc), no results"
+    exit 1
+fi
 python3 - "$out/result.xml" <<'PY'
 import sys, xml.etree.ElementTree as ET
 a = ET.parse(sys.argv[1]).getroot().find("assembly")
