@@ -179,7 +179,7 @@ namespace WELNOVIA.Tests
                 foreach (string b in new[] { "button2", "button3", "bt_code3clear", "bt_code4clear" })
                     ((Button)Get(b)).PerformClick();
             });
-            if (mes && Text("lb_MESswitch") != "MES在线")
+            if (mes && !MES())
             {
                 Set("m_MESswitch", false);
                 Role("工程师");

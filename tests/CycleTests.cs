@@ -123,9 +123,10 @@ namespace WELNOVIA.Tests
             app.Role("工程师");
             app.Menu("产能清零", async: true);
             Assert.Equal("确定要清零吗？", app.Answer(DialogResult.Yes));
+            // The label may already show 0 (AddOK alone does not refresh it), so the file is waited for.
+            Assert.True(App.Until(() => new Production(Path.Combine(app.Dir, "production.json")).GetTotal() == 0));
             Assert.True(App.Until(() => app.Text("lb_Total") == "0"));
             Assert.Equal("0%", app.Text("lb_OKRate"));
-            Assert.Equal(0, new Production(Path.Combine(app.Dir, "production.json")).GetTotal());
         }
 
         [Fact]
