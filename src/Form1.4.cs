@@ -999,11 +999,12 @@ namespace WELNOVIA
                     if (m_MESswitch)
                     {
                         // The MES call runs on a pool thread so the UI thread is not blocked while
-                        // waiting for the server. Label and text box updates from here go through
-                        // the helpers.
+                        // waiting for the server. The code is taken from the box here, on the UI
+                        // thread; label and text box updates from the task go through the helpers.
+                        string code = tb_CH1Code.Text;
                         Task.Run(() =>
                         {
-                            (bool isSuccess, string reason) = ruzhan(tb_CH1Code.Text, m_ActionName, m_Tools);
+                            (bool isSuccess, string reason) = ruzhan(code, m_ActionName, m_Tools);
                             if (isSuccess)
                             {
                                 SetLabelText(lb_CH1MES_INstatus, "PASS", Color.Green);
@@ -1095,9 +1096,10 @@ namespace WELNOVIA
                     Console.WriteLine("CH2Code_TextChanged()");
                     if (m_MESswitch)
                     {
+                        string code = tb_CH2Code.Text;
                         Task.Run(() =>
                         {
-                            (bool isSuccess, string reason) = ruzhan(tb_CH2Code.Text, m_ActionName, m_Tools);
+                            (bool isSuccess, string reason) = ruzhan(code, m_ActionName, m_Tools);
                             if (isSuccess)
                             {
                                 SetLabelText(lb_CH2MES_INstatus, "PASS", Color.Green);

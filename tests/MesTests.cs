@@ -61,6 +61,22 @@ namespace WELNOVIA.Tests
         }
 
         [Fact]
+        public void Check_in_sends_the_scanned_code_when_the_box_is_emptied_right_after()
+        {
+            app.Idle(mes: true);
+            app.Ui(() =>
+            {
+                foreach (int ch in new[] { 1, 2 })
+                {
+                    Control box = (Control)app.Get($"tb_CH{ch}Code");
+                    box.Text = "QUICKCODE00" + ch;
+                    box.Text = "";
+                }
+            });
+            Assert.True(App.Until(() => app.Text("lb_CH1MES_INstatus") == "PASS" && app.Text("lb_CH2MES_INstatus") == "PASS"));
+        }
+
+        [Fact]
         public void Unreachable_MES_shows_check_in_NG_and_the_program_goes_on()
         {
             app.Idle(mes: true);
