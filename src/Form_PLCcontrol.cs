@@ -192,9 +192,12 @@ namespace WELNOVIA
 
         private void Form_PLCcontrol_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Dropping every subscriber on close means a click or mouse release that arrives
-            // during closing raises nothing. A button held down while the window closes is never
-            // cleared from here.
+            // A jog button still held (blue) while the window closes is released first, so its
+            // coil is cleared. Then every subscriber is dropped, so a click or mouse release that
+            // arrives during closing raises nothing.
+            foreach (var (bt, coil) in new[] { (bt_M1020, 1020), (bt_M1021, 1021), (bt_M1023, 1023), (bt_M1024, 1024),
+                                                (bt_M1026, 1026), (bt_M1027, 1027), (bt_M1029, 1029), (bt_M1030, 1030) })
+                if (bt.BackColor == Color.DodgerBlue) Signal_PLC_WriteCoil?.Invoke(coil, false);
             Signal_PLC_WriteCoil = null;
         }
 

@@ -35,7 +35,10 @@ namespace WELNOVIA.Tests
             app.Ui(() => App.Call(w, "bt_M1025_down_Click", null, EventArgs.Empty));
             app.Ui(() => App.Call(w, "bt_M1048_True_Click", null, EventArgs.Empty));
             Assert.True(App.Until(() => !app.Plc.Coil(1029) && app.Plc.Coil(1025) && app.Plc.Coil(1048)));
+            app.Ui(() => App.Call(w, "bt_M1020_MouseDown", null, null));
+            Assert.True(App.Until(() => app.Plc.Coil(1020)));
             app.CloseWindows();
+            Assert.True(App.Until(() => !app.Plc.Coil(1020)));
         }
 
         [Fact]
