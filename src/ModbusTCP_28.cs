@@ -320,11 +320,11 @@ namespace WELNOVIA
                 string address = iaddress.ToString("X4");
                 if (bdata)
                 {
-                    chxclient?.SendData(CHX4.Substring(2, 2) + " 05 00 " + address.Substring(2, 2) + " FF 00");
+                    chxclient?.SendData(CHX4.Substring(2, 2) + " 05 " + address.Substring(0, 2) + " " + address.Substring(2, 2) + " FF 00");
                 }
                 else
                 {
-                    chxclient?.SendData(CHX4.Substring(2, 2) + " 05 00 " + address.Substring(2, 2) + " 00 00");
+                    chxclient?.SendData(CHX4.Substring(2, 2) + " 05 " + address.Substring(0, 2) + " " + address.Substring(2, 2) + " 00 00");
                 }
 
             }
@@ -346,7 +346,7 @@ namespace WELNOVIA
             {
                 // 构建报文: 功能码06 + 地址(2字节) + 值(2字节)
                 string hexAddress = address.ToString("X4");
-                string hexValue = value.ToString("X4");
+                string hexValue = ((ushort)value).ToString("X4");
                 string cmd = CHX4.Substring(2, 2) + " 06 " +
                              hexAddress.Substring(0, 2) + " " +
                              hexAddress.Substring(2, 2) + " " +
@@ -456,7 +456,6 @@ namespace WELNOVIA
                 {
                     // 转换为两个 UInt16 值
                     byte[] bytes = BitConverter.GetBytes(val);
-                    if (BitConverter.IsLittleEndian) Array.Reverse(bytes); // 转为大端序
 
                     ushort low = BitConverter.ToUInt16(bytes, 0);
                     ushort high = BitConverter.ToUInt16(bytes, 2);

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using Bench;
 using Xunit;
 using Yiqi;
 
@@ -46,6 +47,22 @@ namespace WELNOVIA.Tests
             Assert.Equal("-2.25", tester.readFloat(23));
             Assert.Equal("300", tester.readFloat(25));
             Assert.Equal(new uint[] { 3, 6 }, tester.ArrRegister.Skip(27).Take(2));
+        }
+
+        [Fact]
+        public void Tester_writes_reach_the_addressed_coil_and_registers_in_the_read_order()
+        {
+            ModbusTCP_28 tester = app.Client(4);
+            Assert.True(App.Until(() => tester.chxclient.IsConnect));
+            tester.writeCoil("256", true); // no such coil: the tester refuses it and coil 0 (start) stays off
+            tester.writeRegister(1099, -2);
+            Assert.True(App.Until(() => app.Testers.Registers(4)[99] != 0));
+            Assert.Equal(0xFFFE, app.Testers.Registers(4)[99]);
+            Assert.False(app.Testers.Coils(4)[0]);
+            tester.writeFloats(1090, new[] { 1.5f, -2.25f });
+            Assert.True(App.Until(() => app.Testers.Registers(4)[93] != 0));
+            Assert.Equal(1.5f, TesterGateway.ReadFloat(app.Testers.Registers(4), 90));
+            Assert.Equal(-2.25f, TesterGateway.ReadFloat(app.Testers.Registers(4), 92));
         }
 
         [Fact]
