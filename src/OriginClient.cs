@@ -232,6 +232,8 @@ namespace WELNOVIA
                 this._client.IsReconnection = false;
                 this._client.StopConnect();
                 this._client.Dispose();
+                // 已释放的客户端不再使用，下次Connect用新的客户端
+                InitializeClient();
             }
             IsConnect = false;
             OnConnectionStateChanged?.Invoke(IsConnect, ChannelId);
