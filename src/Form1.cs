@@ -15,8 +15,8 @@ namespace WELNOVIA
         /// <summary> 串口扫码枪初始化</summary>
         private void SerialPort_Saoma_Init()
         {
-            // A single try covers all four ports. If one Open throws, for example because the port
-            // does not exist, the later channels are left unopened.
+            // Each Open has a try of its own, so a port that does not exist or is in use is reported
+            // below as not open and the later channels are still opened.
             try
             {
                 // The flag is set before any port opens, so Slot_SaomaStart also relies on IsOpen
@@ -49,7 +49,8 @@ namespace WELNOVIA
                 SerialPort_CH1Saoma.Parity = System.IO.Ports.Parity.None;
                 // The settings above must be applied before Open. An already open port throws when
                 // Open is called again.
-                SerialPort_CH1Saoma.Open();
+                try { SerialPort_CH1Saoma.Open(); }
+                catch (Exception ex) { mxlLog.Instance.Error("CH1串口扫码枪打开 异常 ,行号" + ex.StackTrace + " ", ex); }
                 if (SerialPort_CH1Saoma.IsOpen)
                 {
                     Console.WriteLine("SerialPort_CH1Saoma: T");
@@ -66,7 +67,8 @@ namespace WELNOVIA
                 SerialPort_CH2Saoma.DataBits = 8;
                 SerialPort_CH2Saoma.StopBits = StopBits.One;
                 SerialPort_CH2Saoma.Parity = System.IO.Ports.Parity.None;
-                SerialPort_CH2Saoma.Open();
+                try { SerialPort_CH2Saoma.Open(); }
+                catch (Exception ex) { mxlLog.Instance.Error("CH2串口扫码枪打开 异常 ,行号" + ex.StackTrace + " ", ex); }
                 if (SerialPort_CH2Saoma.IsOpen)
                 {
                     Console.WriteLine("SerialPort_CH2Saoma: T");
@@ -83,7 +85,8 @@ namespace WELNOVIA
                 SerialPort_CH3Saoma.DataBits = 8;
                 SerialPort_CH3Saoma.StopBits = StopBits.One;
                 SerialPort_CH3Saoma.Parity = System.IO.Ports.Parity.None;
-                SerialPort_CH3Saoma.Open();
+                try { SerialPort_CH3Saoma.Open(); }
+                catch (Exception ex) { mxlLog.Instance.Error("CH3串口扫码枪打开 异常 ,行号" + ex.StackTrace + " ", ex); }
                 if (SerialPort_CH3Saoma.IsOpen)
                 {
                     Console.WriteLine("SerialPort_CH3Saoma: T");
@@ -100,7 +103,8 @@ namespace WELNOVIA
                 SerialPort_CH4Saoma.DataBits = 8;
                 SerialPort_CH4Saoma.StopBits = StopBits.One;
                 SerialPort_CH4Saoma.Parity = System.IO.Ports.Parity.None;
-                SerialPort_CH4Saoma.Open();
+                try { SerialPort_CH4Saoma.Open(); }
+                catch (Exception ex) { mxlLog.Instance.Error("CH4串口扫码枪打开 异常 ,行号" + ex.StackTrace + " ", ex); }
                 if (SerialPort_CH4Saoma.IsOpen)
                 {
                     Console.WriteLine("SerialPort_CH4Saoma: T");

@@ -1,9 +1,11 @@
 using System;
 using System.IO;
+using System.IO.Ports;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Bench;
+using Newtonsoft.Json.Linq;
 using Xunit;
 using Yiqi;
 
@@ -75,14 +77,36 @@ namespace WELNOVIA.Tests
         {
             // Mono never raises SerialPort.DataReceived, so the handler is driven directly.
             app.Idle();
-            using (FileStream pty = new FileStream(App.PtyDir + "/scan3b", FileMode.Open, FileAccess.Write))
+            JObject config = app.Config();
+            string ch2 = (string)config["SerialPort_CH2PortName"];
+            Action<string> reopen = port =>
             {
-                byte[] code = Encoding.ASCII.GetBytes("SERIAL000003\r\n");
-                pty.Write(code, 0, code.Length);
+                config["SerialPort_CH2PortName"] = port;
+                File.WriteAllText(Path.Combine(app.Dir, "config.json"), config.ToString());
+                app.Ui(() =>
+                {
+                    for (int n = 1; n <= 4; n++) ((SerialPort)app.Get($"SerialPort_CH{n}Saoma")).Close();
+                    app.Call("SerialPort_Saoma_Init");
+                });
+            };
+            try
+            {
+                // A port that cannot be opened leaves the later channels opening.
+                reopen(App.PtyDir + "/none");
+                Assert.True(app.Ui(() => ((SerialPort)app.Get("SerialPort_CH3Saoma")).IsOpen && ((SerialPort)app.Get("SerialPort_CH4Saoma")).IsOpen));
+                using (FileStream pty = new FileStream(App.PtyDir + "/scan3b", FileMode.Open, FileAccess.Write))
+                {
+                    byte[] code = Encoding.ASCII.GetBytes("SERIAL000003\r\n");
+                    pty.Write(code, 0, code.Length);
+                }
+                Assert.True(App.Until(() => ((SerialPort)app.Get("SerialPort_CH3Saoma")).BytesToRead > 0));
+                app.Call("SerialPort_CH3Saoma_DataReceived", null, null);
+                Assert.Equal("SERIAL000003", app.Text("tb_CH3Code"));
             }
-            Assert.True(App.Until(() => ((System.IO.Ports.SerialPort)app.Get("SerialPort_CH3Saoma")).BytesToRead > 0));
-            app.Call("SerialPort_CH3Saoma_DataReceived", null, null);
-            Assert.Equal("SERIAL000003", app.Text("tb_CH3Code"));
+            finally
+            {
+                reopen(ch2);
+            }
         }
     }
 }
