@@ -610,10 +610,10 @@ namespace WELNOVIA
 					    path += "离线OK\\";
                         date = "2_" + date;
 				    }
-					else if (CH == 3)
+					else
 					{
 						path += "离线OK\\";
-						date = "3_" + date;
+						date = CH.ToString() + "_" + date;
 					}
 				}
 			    else
@@ -631,7 +631,7 @@ namespace WELNOVIA
 					else 
 					{
 						path += "离线NG\\";
-						date = "3_" + date;
+						date = CH.ToString() + "_" + date;
 					}
                 }
 
@@ -670,6 +670,7 @@ namespace WELNOVIA
             }
             catch (Exception ex)
 		    {
+                mxlLog.Instance.Error($"AddCSVLiXianNg写入错误 CH{CH}: {ex.Message}", ex);
 		    }
         }
 
@@ -794,6 +795,7 @@ namespace WELNOVIA
             }
             catch (Exception ex)
 		    {
+                mxlLog.Instance.Error($"AddCSV写入错误 CH{CH}: {ex.Message}", ex);
 		    }
         }
         #endregion

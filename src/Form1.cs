@@ -822,9 +822,9 @@ namespace WELNOVIA
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                mxlLog.Instance.Error("扫码枪数据处理 异常 ,行号" + ex.StackTrace + " ", ex);
             }
         }
         #endregion

@@ -70,6 +70,24 @@ namespace WELNOVIA.Tests
         }
 
         [Fact]
+        public void A_CSV_file_that_cannot_be_written_is_logged()
+        {
+            string blocked = Save($"在线NG/3_{DateTime.Today:yyyyMMdd}.csv");
+            Directory.CreateDirectory(blocked); // a folder where the day's file would be
+            try
+            {
+                app.Ui(() => app.Call("AddCSV", 3, false, "CSVFAIL00003"));
+                string log = Path.Combine(mxlLog.Instance.LogPath, DateTime.Now.ToString("yyyy-MM-dd") + ".log");
+                using (StreamReader reader = new StreamReader(new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                    Assert.Contains("AddCSV写入错误 CH3", reader.ReadToEnd());
+            }
+            finally
+            {
+                Directory.Delete(blocked);
+            }
+        }
+
+        [Fact]
         public void Continuous_test_repeats_OK_passes_and_writes_one_TXT_line_per_pass()
         {
             string txt = Save(DateTime.Today.ToString("yyyy-MM-dd") + "_1.txt");
