@@ -55,12 +55,12 @@ namespace WELNOVIA
 
                 if (chxclient != null)
                 {
-                    chxclient.OnDataReceived -= Slot_CH1DataReceived;
+                    chxclient.OnDataReceived -= Slot_DataReceived;
                     chxclient.Disconnect();
                 }
 
                 chxclient.Connect("2000", IP, "9999");
-                chxclient.OnDataReceived += Slot_CH1DataReceived;
+                chxclient.OnDataReceived += Slot_DataReceived;
             }
             catch (Exception ex)
             {
@@ -173,7 +173,7 @@ namespace WELNOVIA
             }
         }
 
-        private void Slot_CH1DataReceived(string str, int idata)
+        private void Slot_DataReceived(string str, int idata)
         {
             isRunning = true;
             if (str.Length > 6 && str.Substring(0, 4) == CHX4.Substring(2, 2) + "01")

@@ -70,11 +70,11 @@ namespace WELNOVIA.Tests
         {
             ModbusTCP_28 tester = new ModbusTCP_28(1);
             string data = string.Concat(Enumerable.Range(0, 61).Select(i => i.ToString("X4")));
-            App.Call(tester, "Slot_CH1DataReceived", "01037A" + data.Substring(0, 200), 1);
+            App.Call(tester, "Slot_DataReceived", "01037A" + data.Substring(0, 200), 1);
             Assert.Equal(0u, tester.ArrRegister[1]);
-            App.Call(tester, "Slot_CH1DataReceived", "01037A" + data + "ABCD", 1);
+            App.Call(tester, "Slot_DataReceived", "01037A" + data + "ABCD", 1);
             Assert.Equal(60u, tester.ArrRegister[60]);
-            App.Call(tester, "Slot_CH1DataReceived", "02037A" + data.Replace("00", "11") + "ABCD", 1);
+            App.Call(tester, "Slot_DataReceived", "02037A" + data.Replace("00", "11") + "ABCD", 1);
             Assert.Equal(60u, tester.ArrRegister[60]);
         }
 
