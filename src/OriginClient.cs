@@ -124,11 +124,11 @@ namespace WELNOVIA
                     _client.StartConnect();
                 }
             }
-            catch (Exception exception3)
+            catch (Exception ex)
             {
 
-                MessageBox.Show(exception3.Message);
-                MessageBox.Show(exception3.StackTrace);
+                MessageBox.Show(ex.Message);
+                MessageBox.Show(ex.StackTrace);
                 this.Disconnect();
                 throw;
             }
@@ -153,9 +153,8 @@ namespace WELNOVIA
                 {
                     str += e.Data[i].ToString("X2");
                 }
-                string textToReceived = str;
 
-                OnDataReceived?.Invoke(textToReceived, ChannelId);
+                OnDataReceived?.Invoke(str, ChannelId);
             }
         }
 
@@ -187,33 +186,33 @@ namespace WELNOVIA
                 try
                 {
 
-                    byte[] bytes3 = StrtoHexbyte(sendMsg);
-                    int num = this.Crc16_Modbus(bytes3, bytes3.Length);
-                    string text = Convert.ToString((num >> 8) & 255, 16);
-                    string text2 = Convert.ToString(num & 255, 16);
+                    byte[] bytes = StrtoHexbyte(sendMsg);
+                    int crc = this.Crc16_Modbus(bytes, bytes.Length);
+                    string crcHigh = Convert.ToString((crc >> 8) & 255, 16);
+                    string crcLow = Convert.ToString(crc & 255, 16);
 
-                    if (text.Length == 1)
+                    if (crcHigh.Length == 1)
                     {
-                        text = "0" + text;
+                        crcHigh = "0" + crcHigh;
                     }
-                    if (text2.Length == 1)
+                    if (crcLow.Length == 1)
                     {
-                        text2 = "0" + text2;
+                        crcLow = "0" + crcLow;
                     }
-                    sendMsg = sendMsg + text2 + text;
-                    byte[] array = OriginClient.StrtoHexbyte(sendMsg);
+                    sendMsg = sendMsg + crcLow + crcHigh;
+                    byte[] frame = OriginClient.StrtoHexbyte(sendMsg);
                     if (this._client != null)
                     {
                         lock (sendLock)
                         {
-                            this._client?.SendData(array);
+                            this._client?.SendData(frame);
                         }
                     }
                 }
-                catch (Exception exception3)
+                catch (Exception ex)
                 {
-                    MessageBox.Show(exception3.Message);
-                    MessageBox.Show(exception3.StackTrace);
+                    MessageBox.Show(ex.Message);
+                    MessageBox.Show(ex.StackTrace);
                     throw;
                 }
             }
