@@ -43,9 +43,9 @@ namespace WELNOVIA
                 else
                 {
 
-                    bool bad = false;
+                    bool loggedIn = false;
 
-                    string passmouth = DateTime.Now.ToString("yyMMHH");
+                    string passmonth = DateTime.Now.ToString("yyMMHH");
                     string passday = DateTime.Now.ToString("ddHHmm");
                     string passFactory = "<FACTORY_PASSWORD>";
 
@@ -55,23 +55,23 @@ namespace WELNOVIA
                         Form1.f1.lb_User.Text = "工程师";
                         Form1.f1.User = "工程师";
 
-                        bad = true;
+                        loggedIn = true;
 
 
                     }
-                    else if (tb_Password.Text == passmouth)
+                    else if (tb_Password.Text == passmonth)
                     {
                         Form1.f1.lb_User.Text = "管理员";
                         Form1.f1.User = "管理员";
 
-                        bad = true;
+                        loggedIn = true;
                     }
                     else if (tb_Password.Text == passFactory || tb_Password.Text == "<ADMIN_PASSWORD>")
                     {
                         Form1.f1.lb_User.Text = "超级管理员";
                         Form1.f1.User = "超级管理员";
 
-                        bad = true;
+                        loggedIn = true;
                     }
 
                     JsonConfig config = new JsonConfig("config.json");
@@ -84,11 +84,11 @@ namespace WELNOVIA
                             Form1.f1.lb_User.Text = "超级管理员";
                             Form1.f1.User = "超级管理员";
 
-                            bad = true;
+                            loggedIn = true;
                         }
                     }
 
-                    if (bad)
+                    if (loggedIn)
                     {
                         this.Close();
                     }
@@ -100,9 +100,9 @@ namespace WELNOVIA
                     }
                 }
             }
-            catch (Exception a)
+            catch (Exception ex)
             {
-                MessageBox.Show(a.Message);
+                MessageBox.Show(ex.Message);
 
             }
         }
