@@ -181,7 +181,7 @@ namespace WELNOVIA
                     // appears in AddExcel and Display, and all copies must change together.
                     if (StringEx.ToDouble(LeakData, 0) > 2000)
                     {
-                        leak = LeakNG_ARP(LeakData);
+                        leak = LeakNG_Text(LeakData);
                     }
                     else
                     {
@@ -209,7 +209,7 @@ namespace WELNOVIA
                     string LeakData = LL28CH2client.readFloatF2(38);
                     if (StringEx.ToDouble(LeakData, 0) > 2000)
                     {
-                        leak = LeakNG_ARP(LeakData);
+                        leak = LeakNG_Text(LeakData);
                     }
                     else
                     {
@@ -234,7 +234,7 @@ namespace WELNOVIA
                     string LeakData = LL28CH3client.readFloatF2(38);
                     if (StringEx.ToDouble(LeakData, 0) > 2000)
                     {
-                        leak = LeakNG_ARP(LeakData);
+                        leak = LeakNG_Text(LeakData);
                     }
                     else
                     {
@@ -259,7 +259,7 @@ namespace WELNOVIA
                     string LeakData = LL28CH4client.readFloatF2(38);
                     if (StringEx.ToDouble(LeakData, 0) > 2000)
                     {
-                        leak = LeakNG_ARP(LeakData);
+                        leak = LeakNG_Text(LeakData);
                     }
                     else
                     {
@@ -439,7 +439,7 @@ namespace WELNOVIA
                         string LeakData = LL28CH1client.readFloatF2(38);
                         if (StringEx.ToDouble(LeakData, 0) > 2000)
                         {
-                            leak = LeakNG_ARP(LeakData);
+                            leak = LeakNG_Text(LeakData);
                         }
                         else
                         {
@@ -470,7 +470,7 @@ namespace WELNOVIA
                         string LeakData = LL28CH2client.readFloatF2(38);
                         if (StringEx.ToDouble(LeakData, 0) > 2000)
                         {
-                            leak = LeakNG_ARP(LeakData);
+                            leak = LeakNG_Text(LeakData);
                         }
                         else
                         {
@@ -498,7 +498,7 @@ namespace WELNOVIA
                         string LeakData = LL28CH3client.readFloatF2(38);
                         if (StringEx.ToDouble(LeakData, 0) > 2000)
                         {
-                            leak = LeakNG_ARP(LeakData);
+                            leak = LeakNG_Text(LeakData);
                         }
                         else
                         {
@@ -526,7 +526,7 @@ namespace WELNOVIA
                         string LeakData = LL28CH4client.readFloatF2(38);
                         if (StringEx.ToDouble(LeakData, 0) > 2000)
                         {
-                            leak = LeakNG_ARP(LeakData);
+                            leak = LeakNG_Text(LeakData);
                         }
                         else
                         {
@@ -753,7 +753,7 @@ namespace WELNOVIA
                 if (CH == 1)
                 {
                     string LeakData = LL28CH1client.readFloatF2(38);
-                    string leak = StringEx.ToDouble(LeakData, 0) > 2000 ? LeakNG_ARP(LeakData) : lb_CH1_SmallLeak.Text + lb_CH1_SmallLeakUnit.Text;
+                    string leak = StringEx.ToDouble(LeakData, 0) > 2000 ? LeakNG_Text(LeakData) : lb_CH1_SmallLeak.Text + lb_CH1_SmallLeakUnit.Text;
                     sr.Write(nowtime + "," + code + "," +
                              (LL28CH1client.ArrRegister[6] / 10.0).ToString() + "s," + (LL28CH1client.ArrRegister[7] / 10.0).ToString() + "s," +
                              (LL28CH1client.ArrRegister[8] / 10.0).ToString() + "s," + (LL28CH1client.ArrRegister[9] / 10.0).ToString() + "s," +
@@ -763,7 +763,7 @@ namespace WELNOVIA
                 if (CH == 2)
                 {
                     string LeakData = LL28CH2client.readFloatF2(38);
-                    string leak = StringEx.ToDouble(LeakData, 0) > 2000 ? LeakNG_ARP(LeakData) : lb_CH2_SmallLeak.Text + lb_CH2_SmallLeakUnit.Text;
+                    string leak = StringEx.ToDouble(LeakData, 0) > 2000 ? LeakNG_Text(LeakData) : lb_CH2_SmallLeak.Text + lb_CH2_SmallLeakUnit.Text;
                     sr.Write(nowtime + "," + code + "," +
                              (LL28CH2client.ArrRegister[6] / 10.0).ToString() + "s," + (LL28CH2client.ArrRegister[7] / 10.0).ToString() + "s," +
                              (LL28CH2client.ArrRegister[8] / 10.0).ToString() + "s," + (LL28CH2client.ArrRegister[9] / 10.0).ToString() + "s," +
@@ -773,7 +773,7 @@ namespace WELNOVIA
                 if (CH == 3)
                 {
                     string LeakData = LL28CH3client.readFloatF2(38);
-                    string leak = StringEx.ToDouble(LeakData, 0) > 2000 ? LeakNG_ARP(LeakData) : lb_CH3_SmallLeak.Text + lb_CH3_SmallLeakUnit.Text;
+                    string leak = StringEx.ToDouble(LeakData, 0) > 2000 ? LeakNG_Text(LeakData) : lb_CH3_SmallLeak.Text + lb_CH3_SmallLeakUnit.Text;
                     sr.Write(nowtime + "," + code + "," +
                              (LL28CH3client.ArrRegister[6] / 10.0).ToString() + "s," + (LL28CH3client.ArrRegister[7] / 10.0).ToString() + "s," +
                              (LL28CH3client.ArrRegister[8] / 10.0).ToString() + "s," + (LL28CH3client.ArrRegister[9] / 10.0).ToString() + "s," +
@@ -783,7 +783,7 @@ namespace WELNOVIA
                 if (CH == 4)
                 {
                     string LeakData = LL28CH4client.readFloatF2(38);
-                    string leak = StringEx.ToDouble(LeakData, 0) > 2000 ? LeakNG_ARP(LeakData) : lb_CH4_SmallLeak.Text + lb_CH4_SmallLeakUnit.Text;
+                    string leak = StringEx.ToDouble(LeakData, 0) > 2000 ? LeakNG_Text(LeakData) : lb_CH4_SmallLeak.Text + lb_CH4_SmallLeakUnit.Text;
                     sr.Write(nowtime + "," + code + "," +
                              (LL28CH4client.ArrRegister[6] / 10.0).ToString() + "s," + (LL28CH4client.ArrRegister[7] / 10.0).ToString() + "s," +
                              (LL28CH4client.ArrRegister[8] / 10.0).ToString() + "s," + (LL28CH4client.ArrRegister[9] / 10.0).ToString() + "s," +
@@ -812,7 +812,7 @@ namespace WELNOVIA
                 string LeakData = LL28CH1client.readFloatF2(38);
                 if(StringEx.ToDouble(LeakData, 0) > 2000)
                 {
-                    leak = LeakNG_ARP(LeakData);
+                    leak = LeakNG_Text(LeakData);
                 }
                 else
                 {
@@ -833,7 +833,7 @@ namespace WELNOVIA
                 string LeakData = LL28CH3client.readFloatF2(38);
                 if (StringEx.ToDouble(LeakData, 0) > 2000)
                 {
-                    leak = LeakNG_ARP(LeakData);
+                    leak = LeakNG_Text(LeakData);
                 }
                 else
                 {
@@ -854,7 +854,7 @@ namespace WELNOVIA
                 string LeakData = LL28CH2client.readFloatF2(38);
                 if (StringEx.ToDouble(LeakData, 0) > 2000)
                 {
-                    leak = LeakNG_ARP(LeakData);
+                    leak = LeakNG_Text(LeakData);
                 }
                 else
                 {
@@ -875,7 +875,7 @@ namespace WELNOVIA
                 string LeakData = LL28CH4client.readFloatF2(38);
                 if (StringEx.ToDouble(LeakData, 0) > 2000)
                 {
-                    leak = LeakNG_ARP(LeakData);
+                    leak = LeakNG_Text(LeakData);
                 }
                 else
                 {
@@ -897,7 +897,7 @@ namespace WELNOVIA
 	    /// Only the text before the first "." is compared, so "5002.00" and "5002.5" both give
 	    /// 超出平衡压差上限, while any other value, such as "2500.00", gives "--".
 	    /// </summary>
-	    private string LeakNG_ARP(string leakdata)
+	    private string LeakNG_Text(string leakdata)
 	    {
             if(StringEx.Split(leakdata, ".", false)[0] == "5000")
             {
@@ -930,9 +930,9 @@ namespace WELNOVIA
 	    /// <summary>
 	    /// Short-code form of the same fault table. 5000 to 5005 become "50" to "55" by their
 	    /// integer part, and anything else, including an ordinary leak reading, becomes "49". Keep
-	    /// this table and LeakNG_ARP in step when a code is added.
+	    /// this table and LeakNG_Text in step when a code is added.
 	    /// </summary>
-	    private string LeakNG_ARP_Text(string leakdata)
+	    private string LeakNG_Code(string leakdata)
 	    {
             if (StringEx.Split(leakdata, ".", false)[0] == "5000")
                 return "50";

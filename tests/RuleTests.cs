@@ -18,9 +18,9 @@ namespace WELNOVIA.Tests
         [Fact]
         public void Leak_fault_codes_become_fault_texts()
         {
-            Assert.Equal("超出充气上限", app.Call("LeakNG_ARP", "5000.00"));
-            Assert.Equal("平衡超出充气压力下限", app.Call("LeakNG_ARP", "5005.5"));
-            Assert.Equal("--", app.Call("LeakNG_ARP", "2500.00"));
+            Assert.Equal("超出充气上限", app.Call("LeakNG_Text", "5000.00"));
+            Assert.Equal("平衡超出充气压力下限", app.Call("LeakNG_Text", "5005.5"));
+            Assert.Equal("--", app.Call("LeakNG_Text", "2500.00"));
         }
 
         [Fact]
