@@ -581,7 +581,7 @@ namespace WELNOVIA
         }
 
         //添加CSV不合格的离线数据
-        private void AddCSVLiXianNg(int CH,bool IsSpot,string code)
+        private void AddCSVLiXian(int CH,bool result,string code)
 	    {
 		    try
 		    {
@@ -596,9 +596,9 @@ namespace WELNOVIA
                     path = filesave.Path + "\\";
                 }
 
-			    // IsSpot picks the 离线OK or 离线NG folder, and the channel number prefixes the daily
+			    // result picks the 离线OK or 离线NG folder, and the channel number prefixes the daily
 			    // file name, e.g. channel 2 failing goes to 离线NG\2_yyyyMMdd.csv.
-			    if (IsSpot)
+			    if (result)
 			    {
 				    if (CH == 1)
 				    {
@@ -670,12 +670,12 @@ namespace WELNOVIA
             }
             catch (Exception ex)
 		    {
-                mxlLog.Instance.Error($"AddCSVLiXianNg写入错误 CH{CH}: {ex.Message}", ex);
+                mxlLog.Instance.Error($"AddCSVLiXian写入错误 CH{CH}: {ex.Message}", ex);
 		    }
         }
 
         //添加CSV表格
-        private void AddCSV(int CH,bool IsSpot,string code)
+        private void AddCSV(int CH,bool result,string code)
 	    {
 		    try
             {
@@ -690,9 +690,9 @@ namespace WELNOVIA
                     path = filesave.Path + "\\";
                 }
 
-			    // IsSpot picks the 在线OK or 在线NG folder, and the channel number prefixes the daily
+			    // result picks the 在线OK or 在线NG folder, and the channel number prefixes the daily
 			    // file name, e.g. channel 1 passing goes to 在线OK\1_yyyyMMdd.csv.
-			    if (IsSpot)
+			    if (result)
 			    {
 				    if (CH == 1)
 				    {
