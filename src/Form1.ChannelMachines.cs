@@ -316,7 +316,7 @@ namespace WELNOVIA
                                 m_production.AddNG();                //NG自加1
                             }
 
-                            UploadProductionData(m_production.GetTotal(), m_production.GetOK(), m_production.GetNG(), m_production.GetOKRate());//更新界面数据
+                            ShowProductionData(m_production.GetTotal(), m_production.GetOK(), m_production.GetNG(), m_production.GetOKRate());//更新界面数据
                             // The record list must be read before CH2TestRecord.Reset below, or
                             // the file would receive an empty record.
                             CreateFile(2, testresult, tb_CH2Code.Text, CH2TestRecord.GetRecordList());
@@ -618,7 +618,7 @@ namespace WELNOVIA
                             {
                                 m_production.AddNG();                //NG自加1
                             }
-                            UploadProductionData(m_production.GetTotal(), m_production.GetOK(), m_production.GetNG(), m_production.GetOKRate());//更新产量到界面
+                            ShowProductionData(m_production.GetTotal(), m_production.GetOK(), m_production.GetNG(), m_production.GetOKRate());//更新产量到界面
                             // The record list is read here, before CH3TestRecord.Reset clears it
                             // further down.
                             CreateFile(3, testresult, tb_CH3Code.Text, CH3TestRecord.GetRecordList());
@@ -915,7 +915,7 @@ namespace WELNOVIA
                             {
                                 m_production.AddNG();                //NG自加1
                             }
-                            UploadProductionData(m_production.GetTotal(), m_production.GetOK(), m_production.GetNG(), m_production.GetOKRate());//更新产量到界面
+                            ShowProductionData(m_production.GetTotal(), m_production.GetOK(), m_production.GetNG(), m_production.GetOKRate());//更新产量到界面
                             // The record list is read before CH4TestRecord.Reset below clears it.
                             CreateFile(4, testresult, tb_CH4Code.Text, CH4TestRecord.GetRecordList());
                             //推出站接口
@@ -982,7 +982,7 @@ namespace WELNOVIA
         /// <summary>
         /// 产量更新界面
         /// </summary>
-        private void UploadProductionData(int total, int ok, int ng, double okRate)
+        private void ShowProductionData(int total, int ok, int ng, double okRate)
         {
 
             // The values are only displayed here, not stored. okRate is shown followed by "%", so

@@ -201,9 +201,8 @@ namespace WELNOVIA
                     if (result == DialogResult.Yes)
                     {
                         m_production.Clear();
-                        // The zeroed totals are uploaded right away so the remote count matches
-                        // the cleared local one.
-                        UploadProductionData(m_production.GetTotal(), m_production.GetOK(), m_production.GetNG(), m_production.GetOKRate());
+                        // The zeroed totals are shown right away.
+                        ShowProductionData(m_production.GetTotal(), m_production.GetOK(), m_production.GetNG(), m_production.GetOKRate());
                     }
                 }
                 if (itemText == "存储设置")

@@ -134,7 +134,7 @@ namespace WELNOVIA
             lb_MESswitch.Text = m_MESswitch ? "MES在线" : "MES离线";
             pb_MESswitch.BackColor = m_MESswitch ? Color.Green : Color.Red;
 
-            UploadProductionData(m_production.GetTotal(), m_production.GetOK(), m_production.GetNG(), m_production.GetOKRate());
+            ShowProductionData(m_production.GetTotal(), m_production.GetOK(), m_production.GetNG(), m_production.GetOKRate());
             User = "操作员";
             lb_User.Text = "操作员";
 

@@ -702,7 +702,7 @@ namespace WELNOVIA
                                 m_production.AddNG();
                             }
                             // Production counters change only when a run ends, not on each repeat.
-                            UploadProductionData(m_production.GetTotal(), m_production.GetOK(), m_production.GetNG(), m_production.GetOKRate());
+                            ShowProductionData(m_production.GetTotal(), m_production.GetOK(), m_production.GetNG(), m_production.GetOKRate());
                             //5保存数据文件
                             CreateFile(1, relasesult, tb_CH1Code.Text, CH1TestRecord.GetRecordList());
                             //检测MES展示结果，不论过站还是NG
