@@ -633,16 +633,16 @@ namespace WELNOVIA
                     SetLabelText(lb_CH1_SmallLeak, ch1_Leakvalue_4);
                     //寄存器41定义的结果
                     int result_4 = Convert.ToInt32(LL28CH1client.ArrRegister[41]);
-                    bool relasesult = false;
+                    bool testresult = false;
                     if (result_4 == 1)//=l表示ok-green
                     {
                         SetLabelText(lb_CH1_Result, "OK", System.Drawing.Color.Green);
-                        relasesult = true;
+                        testresult = true;
                     }
                     else if (result_4 == 2)//=2表示NG_red
                     {
                         SetLabelText(lb_CH1_Result, "NG", System.Drawing.Color.Red);
-                        relasesult = false;
+                        testresult = false;
                     }
                     else
                         SetLabelText(lb_CH1_Result, "");
@@ -658,7 +658,7 @@ namespace WELNOVIA
                         bool breaktest = false;
                         // An NG always ends the run, even in continuous test. Only OK results are
                         // counted toward m_ContinueTestCount.
-                        if (!relasesult)
+                        if (!testresult)
                         {
                             breaktest = true;
                         }
@@ -684,7 +684,7 @@ namespace WELNOVIA
                             breaktest = true;
                         }
                         // 2渲染datagridview 
-                        DataGridView1.Invoke(new Action<int, bool, string, string>(Display), new object[] { 1, relasesult, tb_CH1Code.Text, "" });
+                        DataGridView1.Invoke(new Action<int, bool, string, string>(Display), new object[] { 1, testresult, tb_CH1Code.Text, "" });
                         //3更新PLC的时序
                         if (breaktest)
                         {
@@ -693,7 +693,7 @@ namespace WELNOVIA
                             // whole seconds.
                             int timeinterval = (int)(DateTime.Now - CH1start_time).TotalSeconds;
                             SetLabelText(lb_CH1testTime, $"{timeinterval} s");
-                            if (relasesult == true)
+                            if (testresult == true)
                             {
                                 m_production.AddOK();
                             }
@@ -704,14 +704,14 @@ namespace WELNOVIA
                             // Production counters change only when a run ends, not on each repeat.
                             ShowProductionData(m_production.GetTotal(), m_production.GetOK(), m_production.GetNG(), m_production.GetOKRate());
                             //5保存数据文件
-                            CreateFile(1, relasesult, tb_CH1Code.Text, CH1TestRecord.GetRecordList());
+                            CreateFile(1, testresult, tb_CH1Code.Text, CH1TestRecord.GetRecordList());
                             //检测MES展示结果，不论过站还是NG
                             if (m_MESswitch)
                             {
                                 // MES check-out runs after the result file is written and
                                 // regardless of OK or NG. The result flag is passed so MES records
                                 // the outcome.
-                                var (success, message) = chuzhan(1, tb_CH1Code.Text, m_ActionName, m_Tools, G_CHECKFLOWID, relasesult);
+                                var (success, message) = chuzhan(1, tb_CH1Code.Text, m_ActionName, m_Tools, G_CHECKFLOWID, testresult);
                                 if (success)
                                 {
                                     SetLabelText(lb_CH1MES_OUTstatus, "PASS", Color.Green);
