@@ -258,8 +258,6 @@ namespace WELNOVIA
 
 
 
-                        //是否执行下面表格的显示操作
-                        bool isDataGridViewInvoke = true;
                         bool isTestFinish = false;
                         // An NG ends the part at once, even in repeat mode. Only OK passes count
                         // toward m_ContinueTestCount.
@@ -267,7 +265,7 @@ namespace WELNOVIA
                         {
                             isTestFinish = true;
                         }
-                        else if (m_ContinueTest && isDataGridViewInvoke)
+                        else if (m_ContinueTest)
                         {
 
                             // Example: with m_ContinueTestCount = 3, the first two OK passes go
@@ -300,7 +298,7 @@ namespace WELNOVIA
                         // Everything from here on runs once per part: the elapsed time, the
                         // production counters, the result files, the MES outbound report, the
                         // line-controller signal and the reset.
-                        if (isTestFinish && isDataGridViewInvoke)
+                        if (isTestFinish)
                         {
                             bool_CH2start_time = false;
                             double finishTime = (DateTime.Now - CH2start_time).TotalSeconds;//记录整台产品的测试时间
@@ -355,10 +353,6 @@ namespace WELNOVIA
                             SetUITextBox(tb_CH2Code, "");
                             ch2workstation = 6;
 
-                        }
-                        if (!isDataGridViewInvoke)
-                        {
-                            ch2workstation = 0;
                         }
                     }
 
@@ -573,8 +567,6 @@ namespace WELNOVIA
                         CH3TestRecord.Code = tb_CH3Code.Text;
                         CH3TestRecord.AddRecord();//缓存记录添加
 
-                        //是否执行下面表格的显示操作
-                        bool isDataGridViewInvoke = true;
                         bool isTestFinish = false;
                         // An NG ends the series immediately. Only OK passes count toward
                         // m_ContinueTestCount.
@@ -582,7 +574,7 @@ namespace WELNOVIA
                         {
                             isTestFinish = true;
                         }
-                        else if (m_ContinueTest && isDataGridViewInvoke)
+                        else if (m_ContinueTest)
                         {
 
                             CH3testCount++;
@@ -605,7 +597,7 @@ namespace WELNOVIA
                             isTestFinish = true;
                         }
                         DataGridView1.Invoke(new Action<int, bool, string, string>(Display), 3, testresult, tb_CH3Code.Text, "");
-                        if (isTestFinish && isDataGridViewInvoke)
+                        if (isTestFinish)
                         {
                             bool_CH3start_time = false;
                             double finishTime = (DateTime.Now - CH3start_time).TotalSeconds;
@@ -651,10 +643,6 @@ namespace WELNOVIA
                             CH3TestRecord.Reset();//重置缓存记录
                             SetUITextBox(tb_CH3Code, "");
                             ch3workstation = 6;
-                        }
-                        if (!isDataGridViewInvoke)
-                        {
-                            ch3workstation = 0;
                         }
 
                     }
@@ -862,24 +850,17 @@ namespace WELNOVIA
                         //record表格
                         CH4TestRecord.Code = tb_CH4Code.Text;
 
-                        //是否执行下面表格的显示操作
-                        bool isDataGridViewInvoke = true;
                         bool isTestFinish = false;
                         // The record is added before the verdict is checked. As a result, the file
                         // written for a part that ends on NG also contains that NG pass.
-                        if (isDataGridViewInvoke)
-                        {
-
-                            CH4TestRecord.AddRecord();//缓存记录添加
-
-                        }
+                        CH4TestRecord.AddRecord();//缓存记录添加
                         // As in the other channels, an NG ends the part. Repeats continue only
                         // after OK passes, and only while m_ContinueTest is set.
                         if (!testresult)
                         {
                             isTestFinish = true;
                         }
-                        else if (m_ContinueTest && isDataGridViewInvoke)
+                        else if (m_ContinueTest)
                         {
 
                             CH4testCount++;
@@ -902,7 +883,7 @@ namespace WELNOVIA
                         }
 
                         DataGridView2.Invoke(new Action<int, bool, string, string>(Display), 4, testresult, tb_CH4Code.Text, "");
-                        if (isTestFinish && isDataGridViewInvoke)
+                        if (isTestFinish)
                         {
                             bool_CH4start_time = false;
                             double finishTime = (DateTime.Now - CH4start_time).TotalSeconds;//记录整台产品的测试时间
@@ -948,10 +929,6 @@ namespace WELNOVIA
                             CH4TestRecord.Reset();//重置缓存记录
                             SetUITextBox(tb_CH4Code, "");
                             ch4workstation = 6;
-                        }
-                        if (!isDataGridViewInvoke)
-                        {
-                            ch4workstation = 0;
                         }
 
                     }
